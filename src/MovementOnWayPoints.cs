@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour: Start and Update are empty.
+/// </summary>
+public class MovementOnWayPoints : MonoBehaviour
+{
+    public MovementOnWayPoints()
+    {
+    }
+
+    private void Start()
+    {
+    }
+
+    private void Update()
+    {
+    }
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class PauseDialog : BaseDialog
+{
+    public DialogButton ResumeButton;
+    public DialogButton HomeButton;
+    public DialogButton RestartButton;
+
+    public PauseDialog()
+    {
+    }
+
+    private void Start()
+    {
+        // Each button must be a direct child with this exact name. A missing one makes
+        // GetComponent throw.
+        this.ResumeButton = base.transform.FindChild("ResumeButton").GetComponent<DialogButton>();
+        this.HomeButton = base.transform.FindChild("HomeButton").GetComponent<DialogButton>();
+        this.RestartButton = base.transform.FindChild("RestartButton").GetComponent<DialogButton>();
+    }
+
+    /// <summary>
+    /// Shows or hides the whole dialog object.
+    /// </summary>
+    public void SetActive(bool isActive)
+    {
+        base.transform.gameObject.SetActive(isActive);
+    }
+}
