@@ -176,8 +176,8 @@ public class MovementDecision : MonoBehaviour {
                 }
 
 
-                // mid and left spots each set the side flag: true means right, false means left.
-                if (mouseHit.collider.transform.GetComponent<checkTrigger>().cubetype == checkTrigger.CubeType.mid)
+                // right and left spots each set the side flag: true means right, false means left.
+                if (mouseHit.collider.transform.GetComponent<checkTrigger>().cubetype == checkTrigger.CubeType.right)
                 {
                     transform.GetChild(0).animation.CrossFade("Sit_Stand_L_R", 0.1f);
                     StartCoroutine(myfunction(mouseHit));

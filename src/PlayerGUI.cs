@@ -57,7 +57,7 @@ public class PlayerGUI : MonoBehaviour {
 
 		//prefab of unscaled timer
 		prefab_unscaledTimer = GameObject.FindGameObjectWithTag ("UnscaledTimer");
-		if (GameConstants.SELECTED_MISSION_TYPE == GameConstants.MISSION_TYPE.MAIN){
+		if (GameConstants.SELECTED_MISSION_TYPE == GameConstants.MISSION_TYPE.KILL_ZONE){
 			// LEVEL_NO is 1-based; the mission tables are 0-based, so LEVEL_NO must be at least 1
 			// and within the table lengths.
 			GameConstants.currentObjectiveText = RegionSelectionScript.missionObjectives[GameConstants.LEVEL_NO - 1];

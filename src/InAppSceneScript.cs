@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// The store screen. It makes no purchase; Back returns to the screen it was opened from.
+/// </summary>
+public class InAppSceneScript : MonoBehaviour {
+
+	public enum SceneEnum {
+		WeaponSelectionMain,
+		WeaponSelectionTypeSelection,
+		WeaponSelection,
+		WeaponUpgrade
+	}
+
+	public SceneSwitcher sceneSwitcher;
+	public SceneEnum selectedScene;
+
+	void OnEnable () {
+		sceneSwitcher.Backbutton.TouchDown_Click_Event += BackButton_ClickListener;
+	}
+
+	void OnDisable () {
+		sceneSwitcher.Backbutton.TouchDown_Click_Event -= BackButton_ClickListener;
+	}
+
+	public void BackButton_ClickListener (GameObject sender) {
+		sceneSwitcher.PlayButtonClickSound();
+		switch (selectedScene) {
+		case SceneEnum.WeaponSelectionMain:
+			sceneSwitcher.LoadWeaponSelectionMainGUI(sceneSwitcher.GetInAppGUI());
+			break;
+		case SceneEnum.WeaponSelectionTypeSelection:
+			sceneSwitcher.LoadWeaponTypeSelectionGUI(sceneSwitcher.GetInAppGUI());
+			break;
+		case SceneEnum.WeaponSelection:
+			sceneSwitcher.LoadWeaponSelectionScene(sceneSwitcher.GetInAppGUI());
+			break;
+		case SceneEnum.WeaponUpgrade:
+			sceneSwitcher.LoadWeaponUpgradeGUI(sceneSwitcher.GetInAppGUI());
+			break;
+		}
+	}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class PlayerWeapons : MonoBehaviour {
+	public WeaponBehavior CurrentWeaponBehaviorComponent;
+}

@@ -1,0 +1,5 @@
+// Stand-in for the engine's MeshRenderer (no engine here).
+namespace UnityEngine;
+
+public class MeshRenderer : Renderer {
+}

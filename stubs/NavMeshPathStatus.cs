@@ -1,0 +1,4 @@
+// Stand-in for the engine's NavMeshPathStatus (no engine here).
+namespace UnityEngine;
+
+public enum NavMeshPathStatus { PathComplete, PathPartial, PathInvalid }

@@ -1,0 +1,28 @@
+// Stand-in for the engine's PlayerPrefs (no engine here): kept in memory for the run.
+using System.Collections.Generic;
+
+namespace UnityEngine;
+
+public static class PlayerPrefs {
+	static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+	public static int GetInt (string key, int defaultValue = 0) => values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
+
+	public static void SetInt (string key, int value) {
+		values[key] = value;
+	}
+
+	public static float GetFloat (string key, float defaultValue = 0) => values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
+
+	public static void SetFloat (string key, float value) {
+		values[key] = value;
+	}
+
+	public static bool HasKey (string key) => values.ContainsKey(key);
+
+	public static void Save () {}
+
+	public static void DeleteAll () {
+		values.Clear();
+	}
+}

@@ -1,0 +1,11 @@
+// Stand-in for the engine's Ray (no engine here).
+namespace UnityEngine;
+
+public struct Ray {
+	public Vector3 origin, direction;
+
+	public Ray (Vector3 origin, Vector3 direction) {
+		this.origin = origin;
+		this.direction = direction;
+	}
+}
