@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using UnityEngine;
 
@@ -38,7 +39,8 @@ public static class Commands
 				Host.Run(Number(Word(words, 1)));
 				break;
 			case "send":
-				GameObject receiver = Target(words);
+				// Like the game code that holds them, a message may reach a hidden object (e.g. the game-over dialog).
+				GameObject receiver = Host.Find(Word(words, 1)) ?? Host.Objects.FirstOrDefault(g => g.name == words[1]) ?? Target(words);
 				if (words.Length > 3) {
 					receiver.SendMessage(Word(words, 2), Argument(words[3]));
 				} else {
@@ -56,6 +58,9 @@ public static class Commands
 			}
 		} catch (ArgumentException e) {
 			Console.WriteLine(e.Message);
+		} catch (Exception e) {
+			Console.WriteLine("Exception in the game's code: " + e.GetType().Name + ": " + e.Message);
+			Console.WriteLine(e.StackTrace.Split('\n')[0]);
 		}
 		return true;
 	}
