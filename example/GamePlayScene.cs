@@ -155,13 +155,18 @@ public static class GamePlayScene
 		GameObject level = SceneKit.Obj("Level1", game);
 		level.SetActive(false);
 		GameObject areaObject = SceneKit.Tagged("Area", "Area", level);
-		Area area = areaObject.AddComponent<Area>();
-		area.enemyWalkingSpots = Spots("WalkingSpots", areaObject, 10, 0, 50, -10, 0, 55, 0, 0, 65);
-		area.enemyHidingSpots = Spots("HidingSpots", areaObject, -4, 0, 22, 4, 0, 24);
-		area.enemyRunoutSpots = Spots("RunoutSpots", areaObject, 0, 0, 45);
+		// The spots come before the area: their Start frees them, so it must run before the area's Start
+		// sets the soldiers walking to spots they occupy.
+		GameObject[] walking = Spots("WalkingSpots", areaObject, 10, 0, 50, -10, 0, 55, 0, 0, 65);
+		GameObject[] hiding = Spots("HidingSpots", areaObject, -4, 0, 22, 4, 0, 24);
+		GameObject[] runout = Spots("RunoutSpots", areaObject, 0, 0, 45);
 		GameObject firing = SceneKit.Obj("FiringSpots", areaObject);
 		Spots("Layer0", firing, -3, 0, 18, 3, 0, 18);
 		Spots("Layer1", firing, -2, 0, 14, 2, 0, 14);
+		Area area = areaObject.AddComponent<Area>();
+		area.enemyWalkingSpots = walking;
+		area.enemyHidingSpots = hiding;
+		area.enemyRunoutSpots = runout;
 		area.enemyFiringSpotLayers = new[] { firing.transform.GetChild(0), firing.transform.GetChild(1) };
 		Soldier("Soldier1", areaObject, area, 0, 0, 20);
 		Soldier("Soldier2", areaObject, area, 10, 0, 60);

@@ -69,6 +69,8 @@ public static class MainMenuScene
 		types.SniperButton = Button("SniperButton", typesScreen, -2.4f, 0, 1.6f, 1.2f);
 		types.AssaultRifleButton = Button("AssaultRifleButton", typesScreen, 0, 0, 1.6f, 1.2f);
 		types.ShotgunButton = Button("ShotgunButton", typesScreen, 2.4f, 0, 1.6f, 1.2f);
+		// Nothing shows or hears the shotgun button: it stays hidden.
+		types.ShotgunButton.SetActive(false);
 		types.sceneSwitcher = switcher;
 		types.TutorialButtons = new[] { Pointer("SniperPointer", typesScreen, -2.4f, 0.9f), Pointer("RiflePointer", typesScreen, 0, 0.9f) };
 

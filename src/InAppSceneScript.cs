@@ -14,12 +14,19 @@ public class InAppSceneScript : MonoBehaviour {
 
 	public SceneSwitcher sceneSwitcher;
 	public SceneEnum selectedScene;
+	bool backShown;
 
+	/// <summary>
+	/// Back shows while the store does, even where the screen it came from hid it (the tutorial).
+	/// </summary>
 	void OnEnable () {
+		backShown = sceneSwitcher.Backbutton.gameObject.activeSelf;
+		sceneSwitcher.Backbutton.SetActive(true);
 		sceneSwitcher.Backbutton.TouchDown_Click_Event += BackButton_ClickListener;
 	}
 
 	void OnDisable () {
+		sceneSwitcher.Backbutton.SetActive(backShown);
 		sceneSwitcher.Backbutton.TouchDown_Click_Event -= BackButton_ClickListener;
 	}
 

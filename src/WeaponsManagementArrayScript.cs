@@ -142,6 +142,7 @@ public class WeaponsManagementArrayScript : MonoBehaviour {
 
 		}
 		if(primaryWeapon)	GameConstants.PW = primaryWeapon.WeaponIndex;
+		if(secondaryWeapon)	GameConstants.SW = secondaryWeapon.WeaponIndex;
 	}
 
 	/// <summary>
@@ -175,6 +176,7 @@ public class WeaponsManagementArrayScript : MonoBehaviour {
 		// Unlike SetPrimaryWeapon, there is no null check here. The swap branch can leave the slot
 		// null only through primaryWeapon, so secondaryWeapon is always set at this point.
 		GameConstants.SW = secondaryWeapon.WeaponIndex;
+		if(primaryWeapon)	GameConstants.PW = primaryWeapon.WeaponIndex;
 	}
 
 	/// <summary>

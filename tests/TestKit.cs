@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -8,10 +11,15 @@ using Xunit;
 /// </summary>
 public static class TestKit
 {
+	static readonly FieldInfo[] constants = typeof(GameConstants).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => !f.IsLiteral).ToArray();
+	static readonly object[] initial = Array.ConvertAll(constants, f => f.GetValue(null));
+
 	public static void Fresh ()
 	{
 		Host.Reset();
-		typeof(GameConstants).TypeInitializer.Invoke(null, null);
+		for (int i = 0; i < constants.Length; i++) {
+			constants[i].SetValue(null, initial[i]);
+		}
 		Scenes.Register();
 	}
 
