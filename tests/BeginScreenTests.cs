@@ -6,8 +6,6 @@ public class BeginScreenTests
 	public BeginScreenTests ()
 	{
 		TestKit.Fresh();
-		GameConstants.TUTORIAL_TAG = 1;
-		GameConstants.SELECTED_MISSION_TYPE = GameConstants.MISSION_TYPE.KILL_ZONE;
 	}
 
 	[Fact]

@@ -7,8 +7,6 @@ public class EnemySoldierTests
 	public EnemySoldierTests ()
 	{
 		TestKit.Fresh();
-		GameConstants.LEVEL_NO = GameConstants.TUTORIAL_TAG = 1;
-		GameConstants.IS_TUTORIAL_ENABLED = false;
 		TestKit.Load("GamePlay");
 		TestKit.Tap("BeginButton");
 	}

@@ -9,7 +9,6 @@ public class MovementDecisionTests
 	public MovementDecisionTests ()
 	{
 		TestKit.Fresh();
-		GameConstants.LEVEL_NO = GameConstants.TUTORIAL_TAG = 1;
 		TestKit.Load("GamePlay");
 		TestKit.Tap("BeginButton");
 		movement = TestKit.Find("newPlayer").GetComponent<MovementDecision>();

@@ -3,18 +3,11 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class PlayerGUITests : IDisposable
+public class PlayerGUITests
 {
 	public PlayerGUITests ()
 	{
 		TestKit.Fresh();
-		GameConstants.LEVEL_NO = GameConstants.TUTORIAL_TAG = 1;
-		GameConstants.SELECTED_MISSION_TYPE = GameConstants.MISSION_TYPE.KILL_ZONE;
-	}
-
-	public void Dispose ()
-	{
-		GameConstants.SELECTED_MISSION_TYPE = GameConstants.MISSION_TYPE.KILL_ZONE;
 	}
 
 	static PlayerGUI Gui => TestKit.Find("Player").GetComponent<PlayerGUI>();
