@@ -168,8 +168,8 @@ public static class GamePlayScene
 		area.enemyHidingSpots = hiding;
 		area.enemyRunoutSpots = runout;
 		area.enemyFiringSpotLayers = new[] { firing.transform.GetChild(0), firing.transform.GetChild(1) };
-		Soldier("Soldier1", areaObject, area, 0, 0, 20);
-		Soldier("Soldier2", areaObject, area, 10, 0, 60);
+		Soldier("Soldier1", areaObject, 0, 0, 20);
+		Soldier("Soldier2", areaObject, 10, 0, 60);
 
 		MovementDecision movement = newPlayer.AddComponent<MovementDecision>();
 		movement.WeaponCamera = weaponCamera;
@@ -214,7 +214,7 @@ public static class GamePlayScene
 		return SceneKit.Children(group);
 	}
 
-	static void Soldier (string name, GameObject parent, Area area, float x, float y, float z)
+	static void Soldier (string name, GameObject parent, float x, float y, float z)
 	{
 		GameObject soldier = SceneKit.Obj(name, parent, x, y, z);
 		SceneKit.Animated(soldier, "Walk", "Idle1", "Idle2", "Death", "Run", "Shoot", "Shoot2", "Alert");
@@ -232,7 +232,6 @@ public static class GamePlayScene
 		preset.stateTimes = new[] { 6f, 6f, 6f };
 
 		EnemySoldier enemy = soldier.AddComponent<EnemySoldier>();
-		enemy.area = area;
 		enemy.Health = 2;
 		enemy.walkAnimation = SceneKit.Clip("Walk");
 		enemy.idleAnimations = new[] { SceneKit.Clip("Idle1"), SceneKit.Clip("Idle2") };
