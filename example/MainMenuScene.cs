@@ -151,6 +151,10 @@ public static class MainMenuScene
 		exitManager.btn_exitYes = Button("YesButton", exit, -0.8f, -0.5f);
 		exitManager.btn_exitNo = Button("NoButton", exit, 0.8f, -0.5f);
 		exit.SetActive(false);
+		MainMenuGUI menu = menuScreen.AddComponent<MainMenuGUI>();
+		menu.sceneSwitcher = switcher;
+		menu.PlayButton = Button("PlayButton", menuScreen, 0, -1.8f);
+		menu.ExitDialog = exit;
 		GameObject required = Obj("UpgradeRequiredDialog", menuScreen);
 		WeaponUpgradeRequiredDialog requiredDialog = required.AddComponent<WeaponUpgradeRequiredDialog>();
 		requiredDialog.DismissButton = Button("DismissButton", required, 1.6f, 0.8f, 0.4f, 0.4f);

@@ -172,9 +172,10 @@ public static class Host {
 		}
 	}
 
+	// As in the engine, a behaviour enabled during a pass gets the message from the next pass on.
 	static void Each (string message) {
-		foreach (Component c in comps.ToArray())
-			if (c.live && c.started && !c.destroyed) Call(c, message);
+		foreach (Component c in comps.Where(c => c.live && c.started).ToArray())
+			if (c.live && !c.destroyed) Call(c, message);
 	}
 
 	// Mouse messages need an enabled collider on the object, as the engine's do.
