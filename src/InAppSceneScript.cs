@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The store screen. It makes no purchase; Back returns to the screen it was opened from.
+/// The store screen. It makes no purchase; Back or Escape returns to the screen it was opened
+/// from.
 /// </summary>
 public class InAppSceneScript : MonoBehaviour {
 
@@ -28,6 +29,12 @@ public class InAppSceneScript : MonoBehaviour {
 	void OnDisable () {
 		sceneSwitcher.Backbutton.SetActive(backShown);
 		sceneSwitcher.Backbutton.TouchDown_Click_Event -= BackButton_ClickListener;
+	}
+
+	void Update () {
+		if (Input.GetKeyUp(KeyCode.Escape)) {
+			BackButton_ClickListener(null);
+		}
 	}
 
 	public void BackButton_ClickListener (GameObject sender) {

@@ -36,6 +36,12 @@ public class RegionSelectionScript : MonoBehaviour {
 		}
 	}
 
+	void Update () {
+		if (Input.GetKeyUp(KeyCode.Escape) && !GameConstants.IS_TUTORIAL_ENABLED) {
+			BackButton_ClickListener(null);
+		}
+	}
+
 	public void MissionButton_ClickListener (GameObject sender) {
 		sceneSwitcher.PlayButtonClickSound();
 		for (int i = 0; i < MissionButtons.Length; i++) {

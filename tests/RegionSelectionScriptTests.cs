@@ -10,10 +10,13 @@ public class RegionSelectionScriptTests
 	}
 
 	[Fact]
-	public void AMissionButtonStartsThatMissionWithItsObjective ()
+	public void EscapeGoesBackAndAMissionButtonStartsThatMissionWithItsObjective ()
 	{
 		ReturningProfile(0, 0);
 		Load("MainMenu");
+		Tap("NextButton");
+		Host.ReleaseKey(KeyCode.Escape);
+		Assert.True(Shown("Loadout") && !Shown("Regions"));
 		Tap("NextButton");
 		Tap("Mission7");
 		Assert.Equal(7, GameConstants.LEVEL_NO);

@@ -59,6 +59,9 @@ public class WeaponSelectionMainGUITests
 		Load("MainMenu");
 		Tap("StoreButton");
 		Tap("Backbutton");
+		Tap("StoreButton");
+		Host.ReleaseKey(KeyCode.Escape);
+		Assert.True(Shown("Loadout") && !Shown("Store"));
 		Host.ReleaseKey(KeyCode.Escape);
 		Assert.True(Shown("Loadout") && Shown("WeaponsButton") && Shown("WeaponsPointer"));
 		Assert.False(Shown("UpgradeButton") || Shown("NextButton") || Shown("SwitchWeaponbutton") || Shown("Backbutton") || Shown("NextPointer"));

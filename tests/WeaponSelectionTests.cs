@@ -147,6 +147,8 @@ public class WeaponSelectionTests
 			Assert.True(Owned(int.Parse(step[2])) && Shown("BackPointer"), step[1]);
 			Tap("Backbutton");
 			Assert.True(Shown("Regions") && !Shown("Shop"), step[1]);
+			Host.ReleaseKey(KeyCode.Escape);
+			Assert.True(Shown("Regions"), step[1]);
 			Assert.Equal(int.Parse(step[3]), GameConstants.TUTORIAL_TAG);
 		}
 	}
