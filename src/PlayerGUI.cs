@@ -80,6 +80,7 @@ public class PlayerGUI : MonoBehaviour {
 		rateUsDialog.CancelBUtton.TouchDown_Click_Event += CancelButtonClickEvent;
 		
 		pauseButton.TouchDown_Click_Event += PauseButtonClickEvent;
+		StandSitButton.GetComponent<DialogButton>().TouchDown_Click_Event += StandSitButtonClickEvent;
 		pauseDialog.ResumeButton.TouchDown_Click_Event += ResumeButtonClickEvent;
 		pauseDialog.HomeButton.TouchDown_Click_Event += HomeButtonClickEvent;
 		pauseDialog.RestartButton.TouchDown_Click_Event += RestartButtonClickEvent;
@@ -339,6 +340,12 @@ public class PlayerGUI : MonoBehaviour {
 		SetControlsActive(false);
 		pauseDialog.gameObject.SetActive (true);
 		Time.timeScale = 0f;
+	}
+
+	public void StandSitButtonClickEvent(GameObject sender){
+		buttonSoundObject.Play();
+		MovementDecision movement = GameObject.Find("newPlayer").GetComponent<MovementDecision>();
+		movement.PlayerSittingStandingSwitching(!movement.isStand);
 	}
 
 	public void ResumeButtonClickEvent(GameObject sender){

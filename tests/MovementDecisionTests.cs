@@ -47,14 +47,14 @@ public class MovementDecisionTests
 	public void StandingUpGoesFirstPersonAndSittingBackThirdPerson ()
 	{
 		movement.SendMessage("afterAnimationCall", "Left_Sit_Idle");
-		movement.PlayerSittingStandingSwitching(true);
+		TestKit.Tap("StandSitButton");
 		Host.Run(1);
 		Assert.True(model.IsPlaying("Left_Sit_Stand"));
 		Assert.True(movement.WeaponCamera.enabled && movement.isHealthDemageEnable);
 		Assert.False(movement.PlayerCamera.enabled || model.gameObject.activeSelf);
 		Assert.True(TestKit.Find("FPSWeapon").GetComponent<MeshRenderer>().enabled);
 
-		movement.PlayerSittingStandingSwitching(false);
+		TestKit.Tap("StandSitButton");
 		Host.Run(1);
 		Assert.True(model.IsPlaying("Left_Stand_Sit"));
 		Assert.False(movement.WeaponCamera.enabled || movement.isHealthDemageEnable);
