@@ -146,6 +146,7 @@ public static class GamePlayScene
 			MoveSpot("MoveSpot_L0_Right", moveSpots, newPlayer, 2.0f, -1.2f, 0, 0, checkTrigger.CubeType.right),
 			MoveSpot("MoveSpot_L1_ForwardLeft", moveSpots, newPlayer, -1.0f, -1.0f, 6, 1, checkTrigger.CubeType.forwardLeft),
 			MoveSpot("MoveSpot_L1_ForwardRight", moveSpots, newPlayer, 1.0f, -1.0f, 6, 1, checkTrigger.CubeType.forwardRight),
+			MoveSpot("MoveSpot_L2_ForwardLeft", moveSpots, newPlayer, -3.0f, -0.8f, 12, 2, checkTrigger.CubeType.forwardLeft),
 			MoveSpot("MoveSpot_L2_ForwardRight", moveSpots, newPlayer, 0, -0.8f, 12, 2, checkTrigger.CubeType.forwardRight)
 		};
 

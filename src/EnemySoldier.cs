@@ -135,6 +135,14 @@ public class EnemySoldier : MonoBehaviour {
         {
             curSpot.Release();
         }
+
+        if (prevSpot)
+        {
+            prevSpot.Release();
+        }
+
+        Destroy(stateChangeTimer.gameObject);
+        Destroy(hitTimer.gameObject);
     }
 
     void Start()

@@ -35,7 +35,7 @@ public class GameOverDialog : BaseDialog
         isEnabled = false;
     }
 
-	void Start()
+	void Awake()
 	{
 		
 		// The clips are loaded from Resources/Sounds when the dialog first becomes active.
@@ -87,12 +87,11 @@ public class GameOverDialog : BaseDialog
 
 	public void ShowLevelSuccess()
 	{
-		audio.clip = sound_clip_success;
-		audio.Play();
-
 		FailedBg.SetActive(false);
 		SuccessBg.SetActive(true);
 		transform.gameObject.SetActive(true);
+		audio.clip = sound_clip_success;
+		audio.Play();
 
 		NextButton.gameObject.SetActive(true);
 		RestartButton.Reset();
@@ -120,9 +119,6 @@ public class GameOverDialog : BaseDialog
 
 		FailedBg.SetActive(true);
 		SuccessBg.SetActive(false);
-		
-		audio.clip = sound_clip_failed;
-		audio.Play();
 
         // State 1 is time-up: the label punches, then shrinks away after a 2 second delay. Any
         // other failure shows the dialog at once and freezes the game with timeScale 0, which
@@ -144,6 +140,8 @@ public class GameOverDialog : BaseDialog
             SetActive(true);
 			Time.timeScale = 0;
         }
+		audio.clip = sound_clip_failed;
+		audio.Play();
         NextButton.gameObject.SetActive(false);
         // On failure Restart always takes Next's position, since Next is hidden.
         RestartButton.transform.position = NextButton.transform.position;

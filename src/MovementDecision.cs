@@ -142,8 +142,7 @@ public class MovementDecision : MonoBehaviour {
 	{
 		if(checkWeaponSwitch)
 		{
-			// Starts at 1, so the weapon at index 0 is never deactivated here.
-			for(int i = 1; i < allWeapon.Length; i++)
+			for(int i = 0; i < allWeapon.Length; i++)
 			{
 				allWeapon[i].SetActive(false);
 			}
@@ -255,6 +254,7 @@ public class MovementDecision : MonoBehaviour {
                     // Advances once per forward move. Start uses this value to pick which move
                     // point to activate.
                     GameConstants.currentLayer += 1;
+                    currentvariable += 1;
 					
                     area.EnableNextEnemyFiringPosition();
                 }
@@ -588,8 +588,6 @@ public class MovementDecision : MonoBehaviour {
             {
 
                 transform.GetChild(0).eulerAngles = new Vector3(transform.GetChild(0).eulerAngles.x, -180, transform.GetChild(0).eulerAngles.z);
-
-                isForward = false;
             }
 
             transform.GetChild(0).GetComponent<Animation>().animation.CrossFade("Right_cover", 0.3f);
@@ -598,6 +596,7 @@ public class MovementDecision : MonoBehaviour {
             {
                 transform.GetChild(0).localEulerAngles = new Vector3(transform.GetChild(0).localEulerAngles.x, 0, transform.GetChild(0).localEulerAngles.z);
             }
+            isForward = false;
 
             // Each arrival lowers the player by 0.6.
             transform.position = new Vector3(transform.position.x, transform.position.y - 0.6f, transform.position.z);
@@ -609,7 +608,6 @@ public class MovementDecision : MonoBehaviour {
             {
 
                 transform.GetChild(0).localEulerAngles = new Vector3(transform.GetChild(0).localEulerAngles.x, -180, transform.GetChild(0).localEulerAngles.z);
-                isForward = false;
             }
 
 
@@ -619,6 +617,7 @@ public class MovementDecision : MonoBehaviour {
             {
                 transform.GetChild(0).localEulerAngles = new Vector3(transform.GetChild(0).localEulerAngles.x, 0, transform.GetChild(0).localEulerAngles.z);
             }
+            isForward = false;
 
             transform.position = new Vector3(transform.position.x, transform.position.y - 0.6f, transform.position.z);
         }

@@ -313,10 +313,11 @@ public class WeaponSelection : MonoBehaviour {
     CheckWeaponType(PreviousWeapon);
     SetWeaponSpecsText(PreviousWeapon.GetComponent<Weapon>());
     UpdateWeaponPrice(PreviousWeapon);
-    // Any exception here, such as a missing primary weapon or an index outside the children, is
-    // discarded. The hover sprite and carousel then stay as they were.
+    // Any exception here, such as an index outside the children, is discarded. The hover sprite
+    // and carousel then stay as they were.
     try {
-      if (weaponsManagementArray.GetPrimaryWeapon().WeaponType ==
+      if (weaponsManagementArray.GetPrimaryWeapon() &&
+          weaponsManagementArray.GetPrimaryWeapon().WeaponType ==
           SelectedCategory) {
         // The child position is the assigned weapon's WeaponIndex minus the first weapon's
         // WeaponIndex in the category. For example, 12 - 10 gives child 2. This relies on the
@@ -325,7 +326,8 @@ public class WeaponSelection : MonoBehaviour {
                     SelectedWeaponArray[0].GetComponent<Weapon>().WeaponIndex;
         SetHoverSprite(selectedCategoryObject.GetChild(index));
         SetCategoryObjectPosition(index);
-      } else if (weaponsManagementArray.GetSecondaryWeapon().WeaponType ==
+      } else if (weaponsManagementArray.GetSecondaryWeapon() &&
+                 weaponsManagementArray.GetSecondaryWeapon().WeaponType ==
                  SelectedCategory) {
         var index = weaponsManagementArray.GetSecondaryWeapon().WeaponIndex -
                     SelectedWeaponArray[0].GetComponent<Weapon>().WeaponIndex;
@@ -614,7 +616,7 @@ public class WeaponSelection : MonoBehaviour {
 
   public void SetCategoryObjectPosition(int selectedTag) {
     iTween.MoveTo(transform.gameObject, iTween.Hash(
-            "x", oldPosition.x - (2 * selectedTag),
+            "x", oldPosition.x - (2.4f * selectedTag),
                      "speed", 8f,
                      "islocal", true,
                      "ignoretimescale", true));

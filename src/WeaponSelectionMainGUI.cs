@@ -76,6 +76,7 @@ public class WeaponSelectionMainGUI : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("weapon0",1);
 		sceneSwitcher = (GameObject.Find("SceneSwitcher")).GetComponent<SceneSwitcher>();
+		ButtonSoundObject = GameObject.Find("buttonsoundobject");
 		switchedWeaponCategory = Weapon.WeaponPrimarySecondaryStatus.Primary;
 		sceneSwitcher.RefreshCurrency ();
 		//Register button click callbacks
@@ -131,7 +132,8 @@ public class WeaponSelectionMainGUI : MonoBehaviour
 	{
 		sceneSwitcher.PlayButtonClickSound();
 			WeaponsManager.GetPrimaryWeapon().gameObject.SetActive(false);
-			WeaponsManager.GetSecondaryWeapon().gameObject.SetActive(false);
+			if(WeaponsManager.GetSecondaryWeapon()!=null)
+				WeaponsManager.GetSecondaryWeapon().gameObject.SetActive(false);
 			sceneSwitcher.LoadWeaponUpgradeGUI(sceneSwitcher.GetWeaponSelectionMainGUI());
 	}
 	public void WeaponsButtonClickListener(GameObject sender)
@@ -237,7 +239,10 @@ public class WeaponSelectionMainGUI : MonoBehaviour
 	{
 		sceneSwitcher.PlayButtonClickSound();
 		
-		// Requires both a primary and a secondary weapon.
+		// With no secondary weapon the primary stays shown.
+		if(WeaponsManager.GetSecondaryWeapon()==null){
+			return;
+		}
 		if(WeaponsManager.GetSecondaryWeapon().gameObject.activeSelf==true)
 		{
 			WeaponsManager.GetPrimaryWeapon().gameObject.SetActive(true);

@@ -88,6 +88,7 @@ public class WeaponUpgradeGUI : MonoBehaviour {
 	void Start() {
 		PlayerPrefs.SetInt("weapon0", 1);
 		sceneSwitcher = GameObject.Find("SceneSwitcher").GetComponent<SceneSwitcher>();
+		ButtonSoundObject = GameObject.Find("buttonsoundobject");
 		notEnoughDialog = GameObject.Find("NotEnoughCashDialog").GetComponent<NotEnoughDialog>();
 		notEnoughDialog.OkButton.TouchDown_Click_Event += NotEnoughDialog_OkButton_ClickListener;
 		notEnoughDialog.Hide();
@@ -383,13 +384,13 @@ public class WeaponUpgradeGUI : MonoBehaviour {
 		selectedButton = sender;
 		selectedButtonAttribs = selectedWeapon.StockButtonAttribs;
 		selectedUpgradePrices = selectedWeapon.StockUpgradePrices;
-		ShowPrices();
 		
 		BuyWithCashButton.gameObject.SetActive(false);
 		BuyWithGoldButton.gameObject.SetActive(false);
 		
 		if (!selectedWeapon.IsStockUpgradeFull()) {
 			currentUpgradelevel = selectedWeapon.GetCurrentStockUpgradeLevel();
+			ShowPrices();
 			AllButtonsClickEventListener();
 		} else {
 			HideUpgradeCurrencyText();
@@ -402,13 +403,13 @@ public class WeaponUpgradeGUI : MonoBehaviour {
 		selectedButton = sender;
 		selectedButtonAttribs = selectedWeapon.SightsButtonAttribs;
 		selectedUpgradePrices = selectedWeapon.SightsUpgradePrices;
-		ShowPrices();
 		
 		BuyWithCashButton.gameObject.SetActive(false);
 		BuyWithGoldButton.gameObject.SetActive(false);
 		
 		if (!selectedWeapon.IsSightUpgradeFull()) {
 			currentUpgradelevel = selectedWeapon.GetCurrentSightsUpgradeLevel();
+			ShowPrices();
 			AllButtonsClickEventListener();
 		} else {
 			HideUpgradeCurrencyText();

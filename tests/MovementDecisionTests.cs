@@ -41,6 +41,15 @@ public class MovementDecisionTests
 		Assert.Equal(checkTrigger.CubeType.right, Type("MoveSpot_L1_ForwardRight"));
 		Assert.Equal(checkTrigger.CubeType.forwardRight, Type("MoveSpot_L2_ForwardRight"));
 		Assert.Equal("Layer1_0", movement.area.enemyFiringSpots[0].name);
+
+		TestKit.Tap("MoveSpot_L1_ForwardRight");
+		Assert.True(model.IsPlaying("Sit_Stand_L_R"));
+		Host.Run(1.5f);
+		TestKit.Tap("MoveSpot_L2_ForwardRight");
+		Host.Run(2);
+		Assert.Equal(12, movement.transform.position.z, 2);
+		Assert.Equal(2, GameConstants.currentLayer);
+		Assert.Equal(checkTrigger.CubeType.left, Type("MoveSpot_L2_ForwardLeft"));
 	}
 
 	[Fact]

@@ -36,6 +36,19 @@ public class WeaponSelectionMainGUITests
 	}
 
 	[Fact]
+	public void WithNoSecondarySwitchKeepsThePrimaryAndUpgradeOpens ()
+	{
+		ReturningProfile(0, 0);
+		PlayerPrefs.SetInt("3status", (int)Weapon.WeaponPrimarySecondaryStatus.None);
+		Load("MainMenu");
+		Tap("SwitchWeaponbutton");
+		Assert.True(Shown("Sniper1") && !Shown("Rifle1"));
+		Assert.Equal("40", Text("Loadout/Damage"));
+		Tap("UpgradeButton");
+		Assert.True(Shown("Upgrade") && !Shown("Loadout"));
+	}
+
+	[Fact]
 	public void ButtonsLeadToTheirScreensAndBackOrEscapeToTheMainMenu ()
 	{
 		ReturningProfile(0, 0);
