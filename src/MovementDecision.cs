@@ -50,8 +50,8 @@ public class MovementDecision : MonoBehaviour {
 	// define is player is standing at right or left in 3rd person perspective
 	public static bool currentRightLeftPosition = false;
 
-	// index of mouse handled movement
-	int currentvariable = 0;
+	// layer of the move points the player has reached by forward moves
+	int currentPositionLayer = 0;
 
 	
 	GameObject hitPointGameobject;
@@ -179,7 +179,7 @@ public class MovementDecision : MonoBehaviour {
                 if (mouseHit.collider.transform.GetComponent<checkTrigger>().cubetype == checkTrigger.CubeType.right)
                 {
                     transform.GetChild(0).animation.CrossFade("Sit_Stand_L_R", 0.1f);
-                    StartCoroutine(myfunction(mouseHit));
+                    StartCoroutine(moveToRightSpot(mouseHit));
                     currentRightLeftPosition = true;
                     hitPointGameobject = mouseHit.collider.transform.gameObject;
                 }
@@ -189,7 +189,7 @@ public class MovementDecision : MonoBehaviour {
                     // A speed of 2 plays the clip at double rate.
                     transform.GetChild(0).animation["Sit_Stand_R_L"].speed = 2f;
                     transform.GetChild(0).animation.CrossFade("Sit_Stand_R_L", 0.1f);
-                    StartCoroutine(myfunction2(mouseHit));
+                    StartCoroutine(moveToLeftSpot(mouseHit));
                     currentRightLeftPosition = false;
                     hitPointGameobject = mouseHit.collider.transform.gameObject;
 
@@ -209,7 +209,7 @@ public class MovementDecision : MonoBehaviour {
                         transform.GetChild(0).animation.CrossFade("Left_Forward_run", 0.15f);
                         iTween.MoveTo(gameObject, iTween.Hash("x", transform.position.x - 3.5f, "time", 0.6f, "easetype", iTween.EaseType.linear));
 
-                        StartCoroutine(myfunction3(mouseHit));
+                        StartCoroutine(runForwardFromLeft(mouseHit));
                         hitPointGameobject = mouseHit.collider.transform.gameObject;
                     }
                     else if (currentRightLeftPosition)
@@ -218,7 +218,7 @@ public class MovementDecision : MonoBehaviour {
                         transform.GetChild(0).animation.CrossFade("Right_forward_run", 0.1f);
                         iTween.MoveTo(gameObject, iTween.Hash("x", transform.position.x + 4f, "time", 0.6f, "easetype", iTween.EaseType.linear));
 
-                        StartCoroutine(myfunction4(mouseHit));
+                        StartCoroutine(runForwardFromRight(mouseHit));
                         hitPointGameobject = mouseHit.collider.transform.gameObject;
                     }
                     if (mouseHit.collider.transform.GetComponent<checkTrigger>().cubetype == checkTrigger.CubeType.forwardLeft)
@@ -232,11 +232,11 @@ public class MovementDecision : MonoBehaviour {
 
 
                     // Stops at Length - 1, so the last move point is never retyped. This runs only
-                    // when the clicked spot is in layer currentvariable + 1. Forward spots in that
+                    // when the clicked spot is in layer currentPositionLayer + 1. Forward spots in that
                     // layer become plain left or right spots.
                     for (int i = 0; i < MovePoint.Length - 1; i++)
                     {
-                        if (mouseHit.collider.transform.GetComponent<checkTrigger>().positionLayerNo == (currentvariable + 1) && MovePoint[i].transform.GetComponent<checkTrigger>().positionLayerNo == (currentvariable + 1))
+                        if (mouseHit.collider.transform.GetComponent<checkTrigger>().positionLayerNo == (currentPositionLayer + 1) && MovePoint[i].transform.GetComponent<checkTrigger>().positionLayerNo == (currentPositionLayer + 1))
                         {
                             if (MovePoint[i].transform.GetComponent<checkTrigger>().cubetype == checkTrigger.CubeType.forwardLeft)
                             {
@@ -254,7 +254,7 @@ public class MovementDecision : MonoBehaviour {
                     // Advances once per forward move. Start uses this value to pick which move
                     // point to activate.
                     GameConstants.currentLayer += 1;
-                    currentvariable += 1;
+                    currentPositionLayer += 1;
 					
                     area.EnableNextEnemyFiringPosition();
                 }
@@ -267,7 +267,7 @@ public class MovementDecision : MonoBehaviour {
     /// <summary>
     /// Moves onto the clicked spot over 1s. iTween then calls checkPosition by name on this object.
     /// </summary>
-    IEnumerator myfunction(RaycastHit mouseHit)
+    IEnumerator moveToRightSpot(RaycastHit mouseHit)
     {
         yield return new WaitForSeconds(0f);
         iTween.MoveTo(gameObject, iTween.Hash("position", mouseHit.collider.gameObject.transform.position, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "checkPosition"));
@@ -277,22 +277,22 @@ public class MovementDecision : MonoBehaviour {
 	/// <summary>
 	/// A 0.1s delay before moving, after the sideways stand animation starts.
 	/// </summary>
-	IEnumerator myfunction2( RaycastHit mouseHit){
+	IEnumerator moveToLeftSpot( RaycastHit mouseHit){
 		yield return new WaitForSeconds (0.1f);
         iTween.MoveTo(gameObject, iTween.Hash("position", mouseHit.collider.gameObject.transform.position, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "checkPosition"));
 		StartCoroutine(cameraPosition());
 	}
  
 	/// <summary>
-	/// The forward run takes 1.5s here and 1s in myfunction4.
+	/// The forward run takes 1.5s here and 1s in runForwardFromRight.
 	/// </summary>
-	IEnumerator myfunction3(RaycastHit mouseHit){
+	IEnumerator runForwardFromLeft(RaycastHit mouseHit){
 		yield return new WaitForSeconds (0.258f);
         iTween.MoveTo(gameObject, iTween.Hash("position", mouseHit.collider.gameObject.transform.position, "time", 1.5f, "easetype", iTween.EaseType.linear, "oncomplete", "checkPosition"));
 		StartCoroutine(cameraPosition());
 	}
  
-	IEnumerator myfunction4(RaycastHit mouseHit){
+	IEnumerator runForwardFromRight(RaycastHit mouseHit){
 		yield return new WaitForSeconds (0.258f);
         iTween.MoveTo(gameObject, iTween.Hash("position", mouseHit.collider.gameObject.transform.position, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "checkPosition"));
 		StartCoroutine(cameraPosition());
