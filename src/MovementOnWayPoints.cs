@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class MovementOnWayPoints : MonoBehaviour
 {
-    public MovementOnWayPoints()
-    {
-    }
-
     private void Start()
     {
     }

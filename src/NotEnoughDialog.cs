@@ -6,10 +6,6 @@ public class NotEnoughDialog : MonoBehaviour
     public Transform GoldCaptial;
     public DialogButton OkButton;
 
-    public NotEnoughDialog()
-    {
-    }
-
     private void Start()
     {
     }
@@ -19,7 +15,7 @@ public class NotEnoughDialog : MonoBehaviour
     /// </summary>
     public void ShowNotEnoughCash()
     {
-        base.gameObject.SetActive(true);
+        gameObject.SetActive(true);
         this.CashCaptian.gameObject.SetActive(true);
         this.GoldCaptial.gameObject.SetActive(false);
     }
@@ -29,13 +25,13 @@ public class NotEnoughDialog : MonoBehaviour
     /// </summary>
     public void ShowNotEnoughGold()
     {
-        base.gameObject.SetActive(true);
+        gameObject.SetActive(true);
         this.CashCaptian.gameObject.SetActive(false);
         this.GoldCaptial.gameObject.SetActive(true);
     }
 
     public void Hide()
     {
-        base.gameObject.SetActive(false);
+        gameObject.SetActive(false);
     }
 }

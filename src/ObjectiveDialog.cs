@@ -5,14 +5,10 @@ public class ObjectiveDialog : MonoBehaviour
     public DialogButton CrossButton;
     public TextMesh text_objective;
 
-    public ObjectiveDialog()
-    {
-    }
-
     private void Start()
     {
         // FindChild looks only at direct children with this exact name.
-        this.CrossButton = base.transform.FindChild("CrossButton").GetComponent<DialogButton>();
+        this.CrossButton = transform.FindChild("CrossButton").GetComponent<DialogButton>();
         // GameObject.Find searches the whole scene and returns only active objects. An inactive
         // "text_objective" gives a null here.
         this.text_objective = GameObject.Find("text_objective").GetComponent<TextMesh>();
@@ -20,7 +16,7 @@ public class ObjectiveDialog : MonoBehaviour
 
     public void SetActive(bool isactive)
     {
-        base.transform.gameObject.SetActive(isactive);
+        transform.gameObject.SetActive(isactive);
     }
 
     public void SetText(string text)

@@ -13,10 +13,6 @@ public class Objectives : MonoBehaviour
     public ArrayList levelsArray;
     private ArrayList objectiveTitles;
 
-    public Objectives()
-    {
-    }
-
     private void Awake()
     {
         // Filled in Awake, so titles are ready before any Start asks for them. The order must
@@ -44,9 +40,9 @@ public class Objectives : MonoBehaviour
     private void Start()
     {
         this.levelsArray = new ArrayList();
-        for (int i = 0; i < base.transform.childCount; i++)
+        for (int i = 0; i < transform.childCount; i++)
         {
-            this.levelsArray.Add(base.transform.GetChild(i));
+            this.levelsArray.Add(transform.GetChild(i));
         }
 
         // 15 missions. LEVEL_NO must be below 15 and below the child count.
@@ -83,8 +79,7 @@ public class Objectives : MonoBehaviour
         }
 
         // Only the current level's child is switched on. The others keep their scene state.
-        Transform transform = (Transform)this.levelsArray[GameConstants.LEVEL_NO];
-        transform.gameObject.SetActive(true);
+        ((Transform)this.levelsArray[GameConstants.LEVEL_NO]).gameObject.SetActive(true);
     }
 
     /// <summary>

@@ -6,17 +6,13 @@ public class PauseDialog : BaseDialog
     public DialogButton HomeButton;
     public DialogButton RestartButton;
 
-    public PauseDialog()
-    {
-    }
-
     private void Start()
     {
         // Each button must be a direct child with this exact name. A missing one makes
         // GetComponent throw.
-        this.ResumeButton = base.transform.FindChild("ResumeButton").GetComponent<DialogButton>();
-        this.HomeButton = base.transform.FindChild("HomeButton").GetComponent<DialogButton>();
-        this.RestartButton = base.transform.FindChild("RestartButton").GetComponent<DialogButton>();
+        this.ResumeButton = transform.FindChild("ResumeButton").GetComponent<DialogButton>();
+        this.HomeButton = transform.FindChild("HomeButton").GetComponent<DialogButton>();
+        this.RestartButton = transform.FindChild("RestartButton").GetComponent<DialogButton>();
     }
 
     /// <summary>
@@ -24,6 +20,6 @@ public class PauseDialog : BaseDialog
     /// </summary>
     public void SetActive(bool isActive)
     {
-        base.transform.gameObject.SetActive(isActive);
+        transform.gameObject.SetActive(isActive);
     }
 }
