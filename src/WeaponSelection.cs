@@ -251,10 +251,10 @@ public class WeaponSelection : MonoBehaviour {
     selectedCategoryObject.gameObject.SetActive(true);
     // Children are placed 2.4 units apart starting at x 0, in child order.
     offsetX = 0f;
-    for (int I = 0;
-         I < selectedCategoryObject.childCount;
-         I++) {
-      var child = selectedCategoryObject.GetChild(I);
+    for (int i = 0;
+         i < selectedCategoryObject.childCount;
+         i++) {
+      var child = selectedCategoryObject.GetChild(i);
       child.localPosition = new Vector3(offsetX, child.localPosition.y,
                                         child.localPosition.z);
       if (child != null) {
@@ -264,10 +264,10 @@ public class WeaponSelection : MonoBehaviour {
         }
         // The tag is the child index. OnMouseUpEvent uses it to index SelectedWeaponArray, so
         // children and the array must be in the same order.
-        levelCheckScript.tagging = I;
+        levelCheckScript.tagging = i;
         // An index equal to unlockedLevels is still unlocked. With the stored default of 10,
         // children 0 to 10 are unlocked and 11 and up are locked.
-        if (I > unlockedLevels) {
+        if (i > unlockedLevels) {
           levelCheckScript.isLocked = true;
         } else {
           levelCheckScript.isLocked = false;
@@ -591,10 +591,10 @@ public class WeaponSelection : MonoBehaviour {
     oldPoint = Input.mousePosition.x;
     hits = Physics.RaycastAll(ray);
 
-    for (int I = 0;
-         I < hits.Length;
-         I++) {
-      RaycastHit hit = hits[I];
+    for (int i = 0;
+         i < hits.Length;
+         i++) {
+      RaycastHit hit = hits[i];
       if (hit.collider != null && hit.collider.tag == "Level" &&
           !disableSelection) {
         sceneSwitcher.PlayButtonClickSound();
@@ -602,7 +602,6 @@ public class WeaponSelection : MonoBehaviour {
         if (hit.collider.GetComponent<LevelCheck>().isLocked) {
           Debug.Log("Level is Locked ");
         } else {
-          Vector3 levelPosition = hit.collider.transform.position;
           int selectedLevelTag = hit.collider.GetComponent<LevelCheck>().tagging;
           SetCategoryObjectPosition(selectedLevelTag);
           SetHoverSprite(hit.collider.transform);
@@ -636,7 +635,7 @@ public class WeaponSelection : MonoBehaviour {
   private void SetHoverSprite(Transform obj) {
     // Parenting the hover and tick sprites to the chosen child makes them move with the carousel.
     HoverSprite.transform.parent = obj;
-    HoverSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
+    HoverSprite.transform.localPosition = Vector3.zero;
     SelectedWeaponTickSprite.transform.parent = obj;
     SelectedWeaponTickSprite.transform.localPosition = new Vector3(
         -0.78f,

@@ -188,7 +188,7 @@ public class WeaponSelectionMainGUI : MonoBehaviour
 		//Check Selected Weapon
 		Weapon currentWeapon;
 		// If the wanted category has no weapon, the previously selected weapon is kept.
-		if((int)switchedWeaponCategory==(int)Weapon.WeaponPrimarySecondaryStatus.Primary && WeaponsManager.GetPrimaryWeapon()!=null){
+		if(switchedWeaponCategory==Weapon.WeaponPrimarySecondaryStatus.Primary && WeaponsManager.GetPrimaryWeapon()!=null){
 			currentWeapon = WeaponsManager.GetPrimaryWeapon();
 			WeaponsManager.SetSelectedWeapon(currentWeapon);
 			

@@ -15,10 +15,10 @@ public class XMLParser : MonoBehaviour {
 		xmldoc.LoadXml(textasset.text);
 		
 		// Takes only the first Level. With no match, indexing the empty list throws.
-		XmlNode nodes = xmldoc.SelectNodes("SurvivalMode/Level")[0];
+		XmlNode levelNode = xmldoc.SelectNodes("SurvivalMode/Level")[0];
 
-		for (int i=0; i<nodes.ChildNodes.Count; i++){
-			Debug.Log("-" + nodes.ChildNodes.Item(i).InnerText);
+		for (int i=0; i<levelNode.ChildNodes.Count; i++){
+			Debug.Log("-" + levelNode.ChildNodes.Item(i).InnerText);
 		}
 	}
 	
